@@ -28,18 +28,6 @@ public class levelmanager : MonoBehaviour
     }
     void Update()
     {
-        // Failure fires at 1, not 0. failcheck makes the fail panel open only once.
-        if(count <= 1 && failcheck == false)
-        {
-            Time.timeScale = 0;
-            PFC[1].SetActive(true);
-            failcheck = true;
-        }
-        if (parkingcoll.parkcheck == true)
-        {
-            Time.timeScale = 0;
-            PFC[2].SetActive(true);
-        }
         // levelcheck lets only the first matching stage enable its objects and set its timer.
         if (PlayerPrefs.GetInt("loadlevel") == 1 && levelcheck == false)
         {
@@ -76,6 +64,18 @@ public class levelmanager : MonoBehaviour
             levels[6].SetActive(true);
             count = 200;
             levelcheck = true;
+        }
+        // Failure fires at 1, not 0. failcheck makes the fail panel open only once.
+        if(count <= 1 && failcheck == false)
+        {
+            Time.timeScale = 0;
+            PFC[1].SetActive(true);
+            failcheck = true;
+        }
+        if (parkingcoll.parkcheck == true)
+        {
+            Time.timeScale = 0;
+            PFC[2].SetActive(true);
         }
     }
     public void clickbtn(string btn)
