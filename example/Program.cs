@@ -40,25 +40,24 @@ public static class Program
         }
     }
 
-    // Runs one command, then at least one frame.
+    // Runs one command in the next frame (after the Start calls, before Update), then at least that frame.
     static void Run(string[] words)
     {
         int frames = 1;
+        Action act = null;
         switch (words[0])
         {
             case "tap": Engine.tap = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0); break;
-            case "press": Press(words[1]); break;
+            case "press": act = () => Press(words[1]); break;
             case "key": Engine.key = words[1]; break;
             case "wait": frames = Math.Max(1, (int)Math.Round(float.Parse(words[1]) / Engine.frame)); break;
-            case "enter": Engine.Enter(Named(words[1]), Named(words[2])); break;
-            case "move": Named(words[1]).transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])); break;
-            case "look": break;
+            case "enter": act = () => Engine.Enter(Named(words[1]), Named(words[2])); break;
+            case "move": act = () => Named(words[1]).transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])); break;
+            case "look": Look(); break;
             default: Console.WriteLine("commands: tap X Y, press NAME, key NAME, wait S, enter A B, move NAME X Y Z, look"); return;
         }
         for (int i = 0; i < frames && !Engine.quit; i++)
-            Engine.Frame();
-        if (words[0] == "look")
-            Look();
+            Engine.Frame(i == 0 ? act : null);
     }
 
     static GameObject Named(string name)
@@ -78,6 +77,7 @@ public static class Program
             button.onClick();
     }
 
+    // The state as the last frame left it, the textures that it drew among it.
     static void Look()
     {
         Console.WriteLine("scene " + Application.loadedLevel + " (" + Engine.scenes[Application.loadedLevel].name + "), timeScale " + Time.timeScale);

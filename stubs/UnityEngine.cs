@@ -304,9 +304,10 @@ namespace UnityEngine
             scenes[level].build();
         }
 
-        // One frame: Start where not yet called, Update, the repeating calls that fall due, OnGUI
-        // with the frame's tap and key, then a scene load asked for during the frame.
-        public static void Frame()
+        // One frame: Start where not yet called, the host's events (UI clicks, triggers), Update, the
+        // repeating calls that fall due, OnGUI with the frame's tap and key, then a scene load asked
+        // for during the frame.
+        public static void Frame(Action events)
         {
             List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour script in scripts.Where(s => !s.started && s.gameObject.activeInHierarchy))
@@ -314,6 +315,7 @@ namespace UnityEngine
                 script.started = true;
                 Call(script, "Start");
             }
+            events?.Invoke();
             foreach (MonoBehaviour script in scripts.Where(s => s.started))
                 Call(script, "Update");
             time += frame * Time.timeScale;
