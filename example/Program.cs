@@ -45,7 +45,7 @@ public static class Program
     {
         int frames = 1;
         Action act = null;
-        switch (words[0])
+        switch (words.FirstOrDefault())
         {
             case "tap": Engine.tap = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0); break;
             case "press": act = () => Press(words[1]); break;

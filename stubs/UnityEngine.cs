@@ -321,7 +321,8 @@ namespace UnityEngine
             time += frame * Time.timeScale;
             foreach (Repeat repeat in repeats.ToList())
             {
-                for (; repeat.next <= time + 1e-6 && Call(repeat.behaviour, repeat.method); repeat.next += repeat.rate) { }
+                while (repeat.next <= time + 1e-6 && Call(repeat.behaviour, repeat.method))
+                    repeat.next += repeat.rate;
             }
             drawn.Clear();
             foreach (MonoBehaviour script in scripts.Where(s => s.started))
