@@ -68,7 +68,7 @@ public static class Program
     // A tap on a UI button: only while its panel is shown and the button is interactable.
     static void Press(string name)
     {
-        Button button = Engine.objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
+        Button button = GameObject.Find(name)?.GetComponent<Button>();
         if (button == null)
             Console.WriteLine(name + " is not shown");
         else if (!button.interactable)
