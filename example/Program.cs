@@ -123,8 +123,8 @@ public static class Program
         GameObject tractor = Add<TrafficSystemVehiclePlayer>("Tractor").gameObject;
         tractor.tag = "tractor";
         Add<parkingcoll>("Parking");
-        distanceMatch2 match = Add<distanceMatch2>("Enemy");
-        match.enemy = match.gameObject;
+        distanceMatch2 match = Add<distanceMatch2>("DistanceCheck");
+        match.enemy = new GameObject("Enemy");
         match.player = tractor;
         match.enemy.transform.position = new Vector3(0, 0, 50);
         Add<stage>("STAG1").objects = new[] { Child("STAG1Traffic", null, false) };

@@ -98,7 +98,6 @@ public class Clearpoint : MonoBehaviour
 		if (gameOver)
 		{
 			
-			AdsManager.ShowAdmobUnity();
 			//game over panel
 			GUI.DrawTexture(new Rect(Screen.width* 0.23f ,Screen.height *0.12f ,Screen.width*0.5f ,Screen.height *0.7f),GameOverPanel);
 			
@@ -149,7 +148,6 @@ public class Clearpoint : MonoBehaviour
 			
 			
 		{
-			AdsManager.ShowAdmobUnity();
 			GUI.DrawTexture(new Rect(Screen.width *0.23f ,Screen.height *0.12f ,Screen.width* 0.5f ,Screen.height*0.7f),LeveClearPanel);
 			
 			
@@ -211,6 +209,7 @@ public class Clearpoint : MonoBehaviour
 			
 			print("Level Cleared");
 			islevelclear =true;
+			AdsManager.ShowAdmobUnity();
 			Time.timeScale=0;
 			
 		}
@@ -221,6 +220,7 @@ public class Clearpoint : MonoBehaviour
 			
 			print("Level Failed");
 			gameOver =true;
+			AdsManager.ShowAdmobUnity();
 			Time.timeScale=0;
 		}
 		

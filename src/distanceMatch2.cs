@@ -16,9 +16,10 @@ public class distanceMatch2 : MonoBehaviour {
 	void Update () {
 		// Distance is in world units and the check is inclusive, so exactly 20 units apart
 		// matches.
-		if (Vector3.Distance (enemy.transform.position, player.transform.position) <= distance) {
+		if (enemy != null && Vector3.Distance (enemy.transform.position, player.transform.position) <= distance) {
 			GameObject.Find("STAG1").SendMessage("onStart");
 			DestroyObject(enemy);
+			enemy = null;
 			print("Distance 2 Matched");
 		}
 	}

@@ -219,10 +219,10 @@ public class JobTests
     public void Job13_LevelClearedOrFailed(int button, int level, int home, int next)
     {
         string output = Run("live", "tap 650 200", $"tap {button} 200",
-            "enter Player Water_Collider", "look", "tap 400 200",
+            "enter Player Water_Collider", "wait 0.2", "look", "tap 400 200",
             "enter Player Water_Collider", "tap 400 265", "tap 650 200", $"tap {button} 200",
             "enter Player Water_Collider", $"tap 400 {home}", $"tap {button} 200",
-            "enter Player Clearpoint", "look", "tap 400 200",
+            "enter Player Clearpoint", "wait 0.2", "look", "tap 400 200",
             "enter Player Clearpoint", $"tap 400 {home}", $"tap {button} 200",
             "enter Player Clearpoint", "tap 400 265");
         string[] looks = Looks(output);
@@ -233,6 +233,9 @@ public class JobTests
         Assert.Equal(3, Count(output, "Level Failed"));
         Assert.Equal(3, Count(output, "Level Cleared"));
         Assert.Equal(new[] { 0, 1, level, level, 0, 1, level, 1, level, level, 1, level, next }, Scenes(output));
+        // Level 2 asks for an ad once for each panel it opens: 4 level choices, 6 panels, home from the clear panel.
+        if (level == 2)
+            Assert.Equal(4 + 6 + 1, Count(output, "ad: interstitial, AdMob first"));
     }
 
     [Fact]
