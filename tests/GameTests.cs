@@ -1,5 +1,5 @@
-// One test for each job of the game, numbered as the jobs list numbers them, through the example's
-// scenes and the commands a user types; then the rules that the jobs rest on.
+// One test for each thing the game does, through the example's scenes and the commands a user
+// types; then the rules that these rest on.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     // Runs the example with the commands on its standard input; returns all that it printed.
     static string Run(string build, params string[] commands)
@@ -42,7 +42,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_MainMenuOpensWithOnlyTheFirstStageOpen()
+    public void MainMenuOpensWithOnlyTheFirstStageOpen()
     {
         string output = Run("main", "press Play", "look");
         Assert.Contains("ad: banner shown", output);
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_MainMenuButtons()
+    public void MainMenuButtons()
     {
         string output = Run("main", "press Play", "look", "press back", "look", "press soundon", "look", "press soundoff", "look", "press More", "press Rate");
         string[] looks = Looks(output);
@@ -71,7 +71,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ChoosingAStageLoadsGameplayButALockedStageDoesNothing()
+    public void ChoosingAStageLoadsGameplayButALockedStageDoesNothing()
     {
         string output = Run("main", "press Play", "press Stage2", "look", "press Stage1", "wait 0.1", "look");
         Assert.Contains("Stage2 is not interactable", output);
@@ -83,7 +83,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_StageStartsItsCountdownOnScaledTime()
+    public void StageStartsItsCountdownOnScaledTime()
     {
         string output = Run("main", "press Play", "press Stage1", "wait 2", "look", "press pause", "wait 3", "look");
         Assert.Contains("ad: banner hidden", output);
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_TimeUpOpensTheFailPanelAtOne()
+    public void TimeUpOpensTheFailPanelAtOne()
     {
         string[] looks = Looks(Run("main", "press Play", "press Stage1", "wait 59", "look", "wait 2", "look"));
         Assert.Contains("Timer \"3\"", looks[0]);
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_OnlyTheTractorCompletesTheParking()
+    public void OnlyTheTractorCompletesTheParking()
     {
         string output = Run("main", "press Play", "press Stage1", "enter Enemy Parking", "look", "enter Tractor Parking", "look");
         string[] looks = Looks(output);
@@ -118,7 +118,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_GameplayButtons()
+    public void GameplayButtons()
     {
         string output = Run("main", "press Play", "press Stage1", "press resume", "press pause", "look", "press resume", "look",
             "press pause", "press restart", "wait 0.1", "look", "press pause", "press main", "look");
@@ -136,7 +136,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_NextMarksTheStageFinishedAndUnlocksTheNextStage()
+    public void NextMarksTheStageFinishedAndUnlocksTheNextStage()
     {
         string output = Run("main", "press Play", "press Stage1", "enter Tractor Parking", "press next", "press Play", "look",
             "press Stage2", "wait 1.5", "look");
@@ -148,7 +148,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_DistanceMatchStartsTheStageOnceWithinReach()
+    public void DistanceMatchStartsTheStageOnceWithinReach()
     {
         string output = Run("main", "press Play", "press Stage1", "move Enemy 0 0 20.5", "look", "move Enemy 0 0 20", "look", "wait 1");
         string[] looks = Looks(output);
@@ -160,7 +160,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_TrafficLightReportReachesItsHandlerOnce()
+    public void TrafficLightReportReachesItsHandlerOnce()
     {
         Console.SetIn(new StringReader("press Play\npress Stage1\nwait 1\n"));
         Console.SetOut(new StringWriter());
@@ -171,7 +171,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_LiveMenuPlayMoreGamesAndEscape()
+    public void LiveMenuPlayMoreGamesAndEscape()
     {
         string output = Run("live", "tap 650 300", "tap 650 200", "look", "key escape", "key escape", "look");
         Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Studio", output);
@@ -182,7 +182,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_LevelSelectionLoadsEachLevel()
+    public void LevelSelectionLoadsEachLevel()
     {
         string output = Run("live", "tap 650 200", "tap 100 200", "key escape", "tap 300 200", "key escape", "tap 500 200", "key escape",
             "tap 700 200", "look", "key escape", "key escape");
@@ -197,7 +197,7 @@ public class JobTests
     [InlineData(300, 3, 330)]
     [InlineData(500, 4, 230)]
     [InlineData(700, 5, 230)]
-    public void Job12_PauseInALevel(int button, int level, int home)
+    public void PauseInALevel(int button, int level, int home)
     {
         string output = Run("live", "tap 650 200", $"tap {button} 200", "tap 760 20", "look", "tap 400 265", "wait 0.1", "look",
             "tap 760 20", "tap 400 200", "tap 760 20", $"tap 400 {home}", $"tap {button} 200", "key escape");
@@ -216,7 +216,7 @@ public class JobTests
     [InlineData(300, 3, 330, 4)]
     [InlineData(500, 4, 300, 5)]
     [InlineData(700, 5, 300, 3)]
-    public void Job13_LevelClearedOrFailed(int button, int level, int home, int next)
+    public void LevelClearedOrFailed(int button, int level, int home, int next)
     {
         string output = Run("live", "tap 650 200", $"tap {button} 200",
             "enter Player Water_Collider", "wait 0.2", "look", "tap 400 200",
@@ -239,7 +239,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_SpinnerDrawsItsLoadingTextureOnceAsked()
+    public void SpinnerDrawsItsLoadingTextureOnceAsked()
     {
         string[] looks = Looks(Run("live", "look", "tap 650 300", "look", "wait 1", "look"));
         Assert.DoesNotContain("loadingimg", looks[0]);
@@ -248,7 +248,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_AdsPrintTheAdAskedFor()
+    public void AdsPrintTheAdAskedFor()
     {
         string output = Run("live", "tap 650 200", "tap 100 200");
         Assert.Equal(new[] { "ad: banner shown", "ad: interstitial, Unity Ads first", "ad: banner hidden", "ad: interstitial, AdMob first" },
